@@ -299,8 +299,20 @@ namespace DLW {
 		static volatile NetworkInterface[] allNi;
 		private volatile NetworkInterface[] wholeList;
 		private NetworkInterface[] watchList;
-		private IPv4InterfaceStatistics[] niStat;
+		private Sample[] niStat;
 		private bool IgnoreBroadcastRx;
+		/// <summary>
+		/// The counters of one sample. Mono's IPv4InterfaceStatistics reads them only when asked,
+		/// so they are copied when the sample is taken.
+		/// </summary>
+		private class Sample {
+			internal readonly long UnicastPacketsReceived, BytesReceived, BytesSent;
+			internal Sample(IPv4InterfaceStatistics s) {
+				UnicastPacketsReceived = s.UnicastPacketsReceived;
+				BytesReceived = s.BytesReceived;
+				BytesSent = s.BytesSent;
+			}
+		}
 		static Network() {
 			Refresh(null, null);
 			NetworkChange.NetworkAvailabilityChanged += Refresh;
@@ -359,7 +371,7 @@ namespace DLW {
 
 		internal override string Text {
 			get {
-				foreach(IPv4InterfaceStatistics v in niStat) {
+				foreach(Sample v in niStat) {
 					if(v != null) {
 						return base.Text;
 					}
@@ -394,15 +406,15 @@ namespace DLW {
 					watchList.Add(ni);
 				}
 				this.watchList = watchList.ToArray();
-				niStat = new IPv4InterfaceStatistics[this.watchList.Length];
+				niStat = new Sample[this.watchList.Length];
 			}
 
 			bool run = false;
 			for(int i = 0; i < watchList.Length; i++) {
 				NetworkInterface ni = watchList[i];
 				if(ni.OperationalStatus == OperationalStatus.Up) {
-					IPv4InterfaceStatistics x = ni.GetIPv4Statistics();
-					IPv4InterfaceStatistics o = niStat[i];
+					Sample x = new Sample(ni.GetIPv4Statistics());
+					Sample o = niStat[i];
 					niStat[i] = x;
 					// The first sample after an interface comes up only sets a baseline. Traffic
 					// is counted from the second sample on.

@@ -192,7 +192,7 @@ namespace DLW
                         // Restores only while the menu is closed and the lift option is unchecked,
                         // so toggles made through the menu are not reverted.
                         if (!cms.Visible && !LockDeactivated.Checked)
-                            if (Contains('n') && Check(Keys.NumLock, NumLock.Checked) | Contains('s') && Check(Keys.Scroll, Scroll.Checked) | Contains('c') && Check(Keys.Capital, CapsLock.Checked))
+                            if ((Contains('n') && Check(Keys.NumLock, NumLock.Checked)) | (Contains('s') && Check(Keys.Scroll, Scroll.Checked)) | (Contains('c') && Check(Keys.Capital, CapsLock.Checked)))
                                 this.rdCount = int.MinValue;
                     });
                 Replace();

@@ -92,8 +92,8 @@ namespace DLW {
 			}
 			try {
 				// The shell is late-bound by ProgID, so no interop assembly is needed.
-				Type t = Type.GetTypeFromProgID("WScript.Shell");
-				wshShell = Activator.CreateInstance(t);
+				wshShell = Microsoft.VisualBasic.Interaction.CreateObject("WScript.Shell");
+				Type t = wshShell.GetType();
 				shortcut = t.InvokeMember(
 					"CreateShortcut",
 					BindingFlags.InvokeMethod,

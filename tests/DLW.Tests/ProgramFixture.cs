@@ -66,6 +66,16 @@ namespace DLW.Tests {
 			return true;
 		}
 
+		/// <summary>
+		/// Opens the settings window from the menu's handler and waits until it is shown.
+		/// </summary>
+		internal static MainForm OpenSettings() {
+			Run(() => Program.Show(null, EventArgs.Empty));
+			MainForm form = Run(() => (MainForm)Field(typeof(Program), null, "form"));
+			Assert.True(Wait(() => Field(typeof(MainForm), form, "Timer") != null, 10000));
+			return form;
+		}
+
 		internal static string Sh(string command) {
 			using(Process p = Process.Start(new ProcessStartInfo("bash", "-c \"" + command + "\"") {
 				UseShellExecute = false,

@@ -1,5 +1,4 @@
 using DLW.Properties;
-using System;
 using System.Windows.Forms;
 using Xunit;
 using static DLW.Tests.ProgramFixture;
@@ -25,9 +24,7 @@ namespace DLW.Tests {
 		public void SettingsWindowSavesOnOkAndRebuildsTheTray() {
 			Settings.Default.Target = "Dl";
 			Tray old = Current;
-			Run(() => Program.Show(null, EventArgs.Empty));
-			MainForm form = Run(() => (MainForm)Field(typeof(Program), null, "form"));
-			Assert.True(Wait(() => Field(typeof(MainForm), form, "Timer") != null, 10000));
+			MainForm form = OpenSettings();
 			Run(() => {
 				((CheckBox)Field(typeof(MainForm), form, "WKeylock")).Checked = true;
 				((CheckBox)Field(typeof(MainForm), form, "WEthernet")).Checked = false;

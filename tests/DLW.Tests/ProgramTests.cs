@@ -18,6 +18,8 @@ namespace DLW.Tests {
 			NotifyIcon[] icons = (NotifyIcon[])Field(typeof(Tray), tray, "tray");
 			// Icon 0 shows the last two targets.
 			Assert.Equal("DLW [ LAN / WLAN ]", icons[0].Text);
+			// The popup's lines come from every watcher.
+			Run(() => tray.ShowPopup(null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
 		}
 
 		[Fact]

@@ -15,7 +15,8 @@ namespace DLW.Tests {
 		public void DriveLightsTheWriteLampAfterASyncedWrite() {
 			Watcher[] drives = Watcher.Get(Watcher.Get("D", "", ""));
 			string[] before = drives.Select(w => w.Text).ToArray();
-			string path = Path.GetTempFileName();
+			// Beside the tests, on a disk: a temporary folder may be in memory.
+			string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "write.tmp");
 			using(FileStream f = new FileStream(path, FileMode.Create)) {
 				f.Write(new byte[1 << 20], 0, 1 << 20);
 			}

@@ -76,9 +76,10 @@ namespace DLW {
 				sb.Append(custom);
 			} else {
 				uint[] types = { 3, 2, 6 };
+				omit = omit.ToUpper();
 				for(char c = 'C'; c <= 'Z'; c++) {
 					int t = Array.IndexOf(types, GetDriveType(c + ":\\"));
-					if(t >= 0 && target.IndexOf("DMR"[t]) >= 0 && omit.ToUpper().IndexOf(c) < 0) {
+					if(t >= 0 && target.IndexOf("DMR"[t]) >= 0 && omit.IndexOf(c) < 0) {
 						sb.Append(c);
 					}
 				}

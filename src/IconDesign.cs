@@ -243,6 +243,7 @@ namespace DLW {
 				System.Drawing.RectangleF rect = new System.Drawing.RectangleF(x, posY, w, height);
 				g.DrawString(text, f, brush, rect, sf);
 			}
+			sf.Dispose();
 		}
 	}
 }

@@ -10,7 +10,7 @@ namespace DLW
         [StructLayout(LayoutKind.Sequential)]
         private struct INPUT
         {
-            public int type;
+            public IntPtr type; // DWORD, padded to the alignment of the pointer-sized union that follows
             public short wVk;
             public short wScan;
             public int dwFlags;
@@ -44,22 +44,22 @@ namespace DLW
             int i = 0;
             if (iscapslock)
             {
-                ii[i].type = 1; // KEYBOARD 
+                ii[i].type = (IntPtr)1; // KEYBOARD 
                 ii[i].wVk = (short)Keys.ShiftKey;
                 ii[i].dwFlags = 0; // KEYDOWN(0)
                 i++;
             }
-            ii[i].type = 1; // KEYBOARD 
+            ii[i].type = (IntPtr)1; // KEYBOARD 
             ii[i].wVk = (short)wVk;
             ii[i].dwFlags = inputed ? 0x0002 : 0x0000; // KEYUP(0x0002) or KEYDOWN(0) 
             i++;
-            ii[i].type = 1; // KEYBOARD 
+            ii[i].type = (IntPtr)1; // KEYBOARD 
             ii[i].wVk = (short)wVk;
             ii[i].dwFlags = inputed ? 0x0000 : 0x0002; // KEYDOWN(0) or KEYUP(0x0002) 
             i++;
             if (iscapslock)
             {
-                ii[i].type = 1; // KEYBOARD 
+                ii[i].type = (IntPtr)1; // KEYBOARD 
                 ii[i].wVk = (short)Keys.ShiftKey;
                 ii[i].dwFlags = 2; // KEYUP 
                 i++;

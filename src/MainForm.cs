@@ -610,6 +610,7 @@ namespace DLW
 					if (error != null)
 					{
 						MessageBox.Show(error, "ショートカット作成エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+						getShortcutStateIntoCheckbox(checkbox);
 						return;
 					}
 				}

@@ -83,8 +83,8 @@ namespace DLW {
 		private object shortcut;
 		private object wshShell;
 		/// <summary>
-		/// COM failures are swallowed here and leave shortcut null. Later calls on it then throw,
-		/// and the static wrappers catch that.
+		/// COM failures release what was made and are passed on to the static wrappers, which
+		/// catch them.
 		/// </summary>
 		private ShortcutFile(string fullPath) {
 			if(!Directory.Exists(Path.GetDirectoryName(fullPath))) {
@@ -102,6 +102,8 @@ namespace DLW {
 					new object[] { fullPath }
 				);
 			} catch(Exception) {
+				Dispose();
+				throw;
 			}
 		}
 		/// <summary>

@@ -13,12 +13,21 @@
 #define VK_NUMLOCK 0x90
 #define VK_SCROLL 0x91
 
-/* The head of KeyLock's INPUT struct; the elements are cbsize bytes apart. */
+/* Windows' INPUT: a type, then a union of the mouse, keyboard and hardware inputs. */
 struct input {
-	int32_t type;
-	int16_t wVk;
-	int16_t wScan;
-	int32_t dwFlags;
+	uint32_t type;
+	union {
+		struct {
+			int32_t dx, dy;
+			uint32_t mouseData, dwFlags, time;
+			uintptr_t dwExtraInfo;
+		} mi;
+		struct {
+			uint16_t wVk, wScan;
+			uint32_t dwFlags, time;
+			uintptr_t dwExtraInfo;
+		} ki;
+	};
 };
 
 /* Per virtual key: 0x8000 pressed, 0x0001 toggled. */
@@ -35,14 +44,16 @@ int GetKeyState(int vk)
 	return keys[vk & 0xff];
 }
 
-unsigned SendInput(unsigned count, const char *inputs, int cbsize)
+unsigned SendInput(unsigned count, const struct input *inputs, int cbsize)
 {
+	if (cbsize != sizeof(struct input))
+		return 0;
 	for (unsigned i = 0; i < count; i++) {
-		const struct input *in = (const struct input *)(inputs + i * cbsize);
-		int vk = in->wVk & 0xff;
+		const struct input *in = &inputs[i];
+		int vk = in->ki.wVk & 0xff;
 		if (in->type != INPUT_KEYBOARD)
 			continue;
-		if (in->dwFlags & KEYEVENTF_KEYUP) {
+		if (in->ki.dwFlags & KEYEVENTF_KEYUP) {
 			keys[vk] &= ~0x8000;
 			continue;
 		}

@@ -1,4 +1,5 @@
 using DLW.Properties;
+using System;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -18,17 +19,18 @@ namespace DLW.Tests {
 		}
 
 		/// <summary>
-		/// A key press made outside the menu: down and up of each key, as INPUT heads of type,
-		/// virtual key and flags.
+		/// A key press made outside the menu: down and up of each key, as Windows' INPUT of 28
+		/// bytes (40 in a 64-bit process) with the keyboard part after the pointer-aligned type.
 		/// </summary>
 		private static void Press(params Keys[] keys) {
-			int[] inputs = new int[keys.Length * 6];
-			for(int i = 0; i < keys.Length; i++) {
-				inputs[i * 6] = inputs[i * 6 + 3] = 1;
-				inputs[i * 6 + 1] = inputs[i * 6 + 4] = (int)keys[i];
-				inputs[i * 6 + 5] = 2;
+			int size = IntPtr.Size == 8 ? 10 : 7, head = IntPtr.Size / 4;
+			int[] inputs = new int[keys.Length * 2 * size];
+			for(int i = 0; i < keys.Length * 2; i++) {
+				inputs[i * size] = 1;
+				inputs[i * size + head] = (int)keys[i / 2];
+				inputs[i * size + head + 1] = i % 2 * 2;
 			}
-			SendInput(keys.Length * 2, inputs, 12);
+			SendInput(keys.Length * 2, inputs, size * 4);
 		}
 
 		private static void Start(string target) {

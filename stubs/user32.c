@@ -13,7 +13,7 @@
 #define VK_NUMLOCK 0x90
 #define VK_SCROLL 0x91
 
-/* Windows' INPUT: a type, then a union of the mouse, keyboard and hardware inputs. */
+/* Windows' INPUT: a type, then a union as large as its mouse part; only the keyboard part is read. */
 struct input {
 	uint32_t type;
 	union {
